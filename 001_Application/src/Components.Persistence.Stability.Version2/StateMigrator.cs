@@ -1,10 +1,10 @@
 using Components.Persistence.Stability.Version2.Data;
 using DGeoSuite.Common;
 using System.Linq;
-using Version1 = Components.Persistence.Stability.Version1.Data;
 
 namespace Components.Persistence.Stability.Version2
 {
+    using Version1 = Components.Persistence.Stability.Version1.Data;
     internal static class StateMigrator
     {
         public static string MigrateState(Version1.PersistableState oldState, TemporaryPersistableDataModel temporaryPersistableDataModel, IIdCreator idCreator, StageMigrationMapping stageMigrationMapping)

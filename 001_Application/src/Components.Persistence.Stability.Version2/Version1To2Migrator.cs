@@ -2,11 +2,11 @@ using Components.Persistence.Stability.Version2.Archive;
 using Components.Persistence.Stability.Version2.Data;
 using DGeoSuite.Common;
 using DGeoSuite.Components.Persistence.Archive;
-using Version1 = Components.Persistence.Stability.Version1.Data;
 
 
 namespace Components.Persistence.Stability.Version2
 {
+    using Version1 = Components.Persistence.Stability.Version1.Data;
     public static class Version1To2Migrator
     {
         public static PersistableDataModel Migrate(Version1.PersistableDataModel modelToMigrate)

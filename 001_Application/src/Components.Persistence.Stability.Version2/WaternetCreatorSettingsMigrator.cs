@@ -1,9 +1,9 @@
 using Components.Persistence.Stability.Version2.Data;
 using DGeoSuite.Common;
-using Version1 = Components.Persistence.Stability.Version1.Data;
 
 namespace Components.Persistence.Stability.Version2
 {
+    using Version1 = Components.Persistence.Stability.Version1.Data;
     internal static class WaternetCreatorSettingsMigrator
     {
         public static string MigrateWaternetCreatorSettings(Version1.PersistableWaternetCreatorSettings oldWaternetCreatorSettings, 

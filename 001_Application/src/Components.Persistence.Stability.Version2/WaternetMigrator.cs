@@ -2,10 +2,10 @@ using Components.Persistence.Stability.Version2.Data;
 using DGeoSuite.Common;
 using System.Collections.Generic;
 using System.Linq;
-using Version1 = Components.Persistence.Stability.Version1.Data;
 
 namespace Components.Persistence.Stability.Version2
 {
+    using Version1 = Components.Persistence.Stability.Version1.Data;
     internal static class WaternetMigrator
     {
         public static string MigrateWaternet(Version1.PersistableWaternet oldWaternet,

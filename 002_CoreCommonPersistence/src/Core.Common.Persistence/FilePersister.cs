@@ -117,6 +117,7 @@ namespace DGeoSuite.Components.Persistence
                 return;
             }
 
+            error = false;
             string temporaryTarget = GetTemporaryTarget(filePath);
             DeleteExistingTemporaryFile(temporaryTarget);
             if (error)

@@ -76,7 +76,7 @@ namespace DGeoSuite.Components.Persistence.Archive
 
         private void AddDataToChecksumCalculator(ChecksumCalculator checksumCalculator)
         {
-            foreach (ZipArchiveEntry entry in source.Entries)
+            foreach (ZipArchiveEntry entry in source.Entries.Where(e => e.FullName != "checksum"))
             {
                 using (var reader = new StreamReader(entry.Open()))
                 {

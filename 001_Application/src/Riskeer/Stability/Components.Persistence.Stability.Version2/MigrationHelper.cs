@@ -31,7 +31,7 @@ namespace Components.Persistence.Stability.Version2
         /// </summary>
         /// <param name="points">The <see cref="PersistablePoint"/>s to migrate.</param>
         /// <returns>The newly created <see cref="Data.PersistablePoint"/>s.</returns>
-        public static IEnumerable<Data.PersistablePoint> CreatePoints(IEnumerable<PersistablePoint> points)
+        public static IList<Data.PersistablePoint> CreatePoints(IEnumerable<PersistablePoint> points)
         {
             return points?.Select(CreatePoint).ToArray();
         }

@@ -86,7 +86,7 @@ namespace Components.Persistence.Stability.Version2.Tests
             Assert.AreEqual(result, temporaryPersistableDataModel.Decorations[0].Id);
             Assert.AreEqual("This is an excavation", temporaryPersistableDataModel.Decorations[0].Excavations[0].Label);
             Assert.AreEqual("These are the notes for an excavation", temporaryPersistableDataModel.Decorations[0].Excavations[0].Notes);
-            Assert.AreEqual(10.0, temporaryPersistableDataModel.Decorations[0].Excavations[0].Points[1].Z);
+            Assert.AreEqual(20.0, temporaryPersistableDataModel.Decorations[0].Excavations[0].Points[1].Z);
             Assert.AreEqual("This is a berm", temporaryPersistableDataModel.Decorations[0].Elevations[0].Label);
             Assert.AreEqual("These are the notes for a berm", temporaryPersistableDataModel.Decorations[0].Elevations[0].Notes);
             Assert.AreEqual(30.0,  temporaryPersistableDataModel.Decorations[0].Elevations[0].Points[0].X);

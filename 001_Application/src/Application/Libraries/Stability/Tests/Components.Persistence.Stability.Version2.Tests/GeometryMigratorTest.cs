@@ -46,6 +46,7 @@ namespace Components.Persistence.Stability.Version2.Tests
                 {
                     new PersistableLayer
                     {
+                        Id = "Soil1",
                         Label = "This is a label",
                         Notes = "These are my notes on this layer",
                         Points = points
@@ -57,7 +58,7 @@ namespace Components.Persistence.Stability.Version2.Tests
 
             Assert.AreEqual("Id1", resultingId);
             Assert.AreEqual(resultingId, temporaryPersistableDataModel.Geometry[0].Id);
-            Assert.AreEqual("Soil1", temporaryPersistableDataModel.Geometry[0].Layers.ElementAt(0).Id);
+            Assert.AreEqual("Id2", temporaryPersistableDataModel.Geometry[0].Layers.ElementAt(0).Id);
             Assert.AreEqual("This is a label", temporaryPersistableDataModel.Geometry[0].Layers.ElementAt(0).Label);
             Assert.AreEqual("These are my notes on this layer", temporaryPersistableDataModel.Geometry[0].Layers.ElementAt(0).Notes);
             Assert.AreEqual(points[0].X, temporaryPersistableDataModel.Geometry[0].Layers.ElementAt(0).Points[0].X);

@@ -57,7 +57,7 @@ internal static class ReinforcementsMigrator
                 BendingStiffness = n.BendingStiffness,
                 UseFacing = n.UseFacing,
                 UseLateralStress = n.UseLateralStress,
-                UseShearStress = n.UseLateralStress,
+                UseShearStress = n.UseShearStress,
                 LateralStresses = CreateStressAtDistances(n.LateralStresses),
                 ShearStresses = CreateStressAtDistances(n.ShearStresses)
             }).ToArray()

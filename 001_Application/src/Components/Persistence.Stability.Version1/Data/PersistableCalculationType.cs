@@ -1,0 +1,8 @@
+namespace Components.Persistence.Stability.Version1.Data
+{
+    public enum PersistableCalculationType
+    {
+        Deterministic,
+        Probabilistic
+    }
+}

@@ -1,0 +1,8 @@
+namespace Components.Persistence.Stability.Version1.Data
+{
+    public class PersistableCircle
+    {
+        public PersistablePoint Center { get; set; }
+        public double Radius { get; set; }
+    }
+}

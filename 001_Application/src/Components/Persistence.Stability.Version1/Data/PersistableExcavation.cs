@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace Components.Persistence.Stability.Version1.Data
+{
+    public class PersistableExcavation
+    {
+        public string Label { get; set; }
+        public string Notes { get; set; }
+        public IEnumerable<PersistablePoint> Points { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+
+namespace Components.Persistence.Stability.Version1.Data
+{
+    public class PersistableLayer
+    {
+        public string Id { get; set; }
+        public string Label { get; set; }
+        public string Notes { get; set; }
+        public IEnumerable<PersistablePoint> Points { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Components.Persistence.Stability.Version1.Data
+{
+    public enum PersistableParticleSwarmOptionsType
+    {
+        Default
+    }
+}

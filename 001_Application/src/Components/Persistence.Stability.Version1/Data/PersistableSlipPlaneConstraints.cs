@@ -1,0 +1,15 @@
+namespace Components.Persistence.Stability.Version1.Data
+{
+    public class PersistableSlipPlaneConstraints
+    {
+        public bool IsSizeConstraintsEnabled { get; set; }
+        public double MinimumSlipPlaneDepth { get; set; }
+        public double MinimumSlipPlaneLength { get; set; }
+        public bool IsZoneAConstraintsEnabled { get; set; }
+        public double XLeftZoneA { get; set; }
+        public double WidthZoneA { get; set; }
+        public bool IsZoneBConstraintsEnabled { get; set; }
+        public double XLeftZoneB { get; set; }
+        public double WidthZoneB { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Components.Persistence.Stability.Version1.Data
+{
+    public class PersistableStageContribution
+    {
+        public string Property { get; set; }
+        public double Alpha { get; set; }
+        public double UncorrelatedAlpha { get; set; }
+        public double Value { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Components.Persistence.Stability.Version1.Data
+{
+    public class PersistableTangentArea
+    {
+        public string Label { get; set; }
+        public string Notes { get; set; }
+        public double TopZ { get; set; }
+        public double Height { get; set; }
+    }
+}

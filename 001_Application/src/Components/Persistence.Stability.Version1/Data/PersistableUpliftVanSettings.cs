@@ -1,0 +1,9 @@
+namespace Components.Persistence.Stability.Version1.Data
+{
+    public class PersistableUpliftVanSettings
+    {
+        public string Label { get; set; }
+        public string Notes { get; set; }
+        public PersistableTwoCirclesOnTangentLine SlipPlane { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Components.Persistence.Stability.Version2.Data
+{
+    public class PersistableBishopBruteForceReliabilityResult : MetaInfo
+    {
+    }
+}

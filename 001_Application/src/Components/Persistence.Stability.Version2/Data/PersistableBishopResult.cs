@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace Components.Persistence.Stability.Version2.Data
+{
+    public class PersistableBishopResult : MetaInfo
+    {
+        public string Id { get; set; }
+        public double FactorOfSafety { get; set; }
+        public IEnumerable<PersistablePoint> Points { get; set; }
+        public IEnumerable<PersistableSlice> Slices { get; set; }
+        public PersistableCircle Circle { get; set; }
+    }
+}

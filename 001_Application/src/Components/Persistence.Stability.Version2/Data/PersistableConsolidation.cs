@@ -1,0 +1,8 @@
+namespace Components.Persistence.Stability.Version2.Data
+{
+    public class PersistableConsolidation
+    {
+        public string LayerId { get; set; }
+        public double Degree { get; set; }
+    }
+}

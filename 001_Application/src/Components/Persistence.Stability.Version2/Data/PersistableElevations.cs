@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+
+namespace Components.Persistence.Stability.Version2.Data
+{
+    public class PersistableElevations
+    {
+        public string Label { get; set; }
+        public string Notes { get; set; }
+        public IList<PersistablePoint> Points { get; set; }
+        public string AddedLayerId { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Components.Persistence.Stability.Version2.Data
+{
+    public class PersistableEmbankmentCharacteristics
+    {
+        public double EmbankmentToeWaterSide { get; set; }
+        public double EmbankmentTopWaterSide { get; set; }
+        public double EmbankmentTopLandSide { get; set; }
+        public double ShoulderBaseLandSide { get; set; }
+        public double EmbankmentToeLandSide { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace Components.Persistence.Stability.Version2.Data
+{
+    public class PersistableExcavation
+    {
+        public string Label { get; set; }
+        public string Notes { get; set; }
+        public IList<PersistablePoint> Points { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Components.Persistence.Stability.Version2.Data
+{
+    public enum PersistableGeneticOptionsType
+    {
+        Default
+    }
+}

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+
+namespace Components.Persistence.Stability.Version2.Data
+{
+    public class PersistableReinforcements : MetaInfo
+    {
+        public string Id { get; set; }
+        public IEnumerable<PersistableForbiddenLine> ForbiddenLines { get; set; }
+        public IEnumerable<PersistableGeotextile> Geotextiles { get; set; }
+        public IEnumerable<PersistableNail> Nails { get; set; }
+    }
+}

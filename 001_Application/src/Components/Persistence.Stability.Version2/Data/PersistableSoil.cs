@@ -1,0 +1,27 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+
+namespace Components.Persistence.Stability.Version2.Data
+{
+    public class PersistableSoil
+    {
+        public string Id { get; set; }
+        public string Name { get; set; }
+        public string Code { get; set; }
+        public double VolumetricWeightAbovePhreaticLevel { get; set; }
+        public double VolumetricWeightBelowPhreaticLevel { get; set; }
+
+        [JsonConverter(typeof(StringEnumConverter))]
+        public PersistableShearStrengthModelType ShearStrengthModelTypeAbovePhreaticLevel { get; set; }
+
+        [JsonConverter(typeof(StringEnumConverter))]
+        public PersistableShearStrengthModelType ShearStrengthModelTypeBelowPhreaticLevel { get; set; }
+
+        public double Cohesion { get; set; }
+        public PersistableStochasticParameter CohesionStochasticParameter { get; set; }
+        public double FrictionAngle { get; set; }
+        public PersistableStochasticParameter FrictionAngleStochasticParameter { get; set; }
+        public double Dilatancy { get; set; }
+        public PersistableStochasticParameter DilatancyStochasticParameter { get; set; }
+    }
+}

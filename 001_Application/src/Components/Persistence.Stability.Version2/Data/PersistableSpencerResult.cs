@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace Components.Persistence.Stability.Version2.Data
+{
+    public class PersistableSpencerResult : MetaInfo
+    {
+        public string Id { get; set; }
+        public double FactorOfSafety { get; set; }
+        public IEnumerable<PersistablePoint> Points { get; set; }
+        public IEnumerable<PersistableSpencerSlice> Slices { get; set; }
+        public IEnumerable<PersistablePoint> SlipPlane { get; set; }
+    }
+}

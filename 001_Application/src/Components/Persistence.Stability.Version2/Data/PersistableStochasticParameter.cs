@@ -1,0 +1,9 @@
+namespace Components.Persistence.Stability.Version2.Data
+{
+    public class PersistableStochasticParameter
+    {
+        public bool IsProbabilistic { get; set; }
+        public double Mean { get; set; }
+        public double StandardDeviation { get; set; }
+    }
+}

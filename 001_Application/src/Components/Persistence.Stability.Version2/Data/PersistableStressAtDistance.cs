@@ -1,0 +1,8 @@
+namespace Components.Persistence.Stability.Version2.Data
+{
+    public class PersistableStressAtDistance
+    {
+        public double Distance { get; set; }
+        public double Stress { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Components.Persistence.Stability.Version2.Data
+{
+    public class PersistableTwoCirclesOnTangentLine
+    {
+        public PersistablePoint? FirstCircleCenter { get; set; }
+        public double FirstCircleRadius { get; set; }
+        public PersistablePoint? SecondCircleCenter { get; set; }
+    }
+}
