@@ -81,12 +81,11 @@ namespace Components.Persistence.Stability.Version2.Tests
         {
             Save(CreateModelWithEveryPart());
             using (ZipArchive archive = ZipFile.Open(path, ZipArchiveMode.Update))
+            using (Stream stream = archive.GetEntry("soils.json").Open())
+            using (var writer = new StreamWriter(stream))
             {
-                archive.GetEntry("soils.json").Delete();
-                using (var writer = new StreamWriter(archive.CreateEntry("soils.json").Open()))
-                {
-                    writer.Write("{\"Soils\": [");
-                }
+                stream.SetLength(0);
+                writer.Write("{\"Soils\": [");
             }
 
             using (var source = new ArchiveSource(path))
