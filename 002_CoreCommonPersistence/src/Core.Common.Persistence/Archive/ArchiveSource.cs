@@ -53,7 +53,7 @@ namespace DGeoSuite.Components.Persistence.Archive
         {
             if (!(entity is IArchiveReadable))
             {
-                throw new NotSupportedException("Cannot read entity of type GetType. Entity needs to implement " +
+                throw new NotSupportedException($"Cannot read entity of type {entity.GetType().Name}. Entity needs to implement " +
                                                 $"{nameof(IArchiveReadable)} interface.");
             }
 

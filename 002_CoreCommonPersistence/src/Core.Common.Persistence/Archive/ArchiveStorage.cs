@@ -101,7 +101,8 @@ namespace DGeoSuite.Components.Persistence.Archive
 
         private static string CreateArchiveEntryPath(string archiveEntry, int i)
         {
-            string directoryName = System.IO.Path.GetDirectoryName(archiveEntry) ?? string.Empty;
+            string directoryName = System.IO.Path.GetDirectoryName(archiveEntry)?
+                .Replace(System.IO.Path.DirectorySeparatorChar.ToString(), PersistenceConstants.ArchiveDirectorySeparator) ?? string.Empty;
             string fileName = System.IO.Path.GetFileNameWithoutExtension(archiveEntry) ?? string.Empty;
             string extension = System.IO.Path.GetExtension(archiveEntry) ?? string.Empty;
             string fileNameWithIndex = $"{fileName}_{i}{extension}";
