@@ -11,7 +11,7 @@ namespace DGeoSuite.Components.Persistence
     public class JsonColorConverter : JsonConverter
     {
         /// <summary>
-        /// /// Writes value in ARGB format.
+        /// Writes value in ARGB format.
         /// </summary>
         /// <param name="writer">The json writer.</param>
         /// <param name="value">The object value.</param>

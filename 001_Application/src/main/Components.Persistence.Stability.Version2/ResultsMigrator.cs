@@ -332,14 +332,14 @@ namespace Components.Persistence.Stability.Version2
             }).ToArray();
         }
 
-        private static IEnumerable<PersistableStateLinePointContribution> CreateStateLinePointContributions(IEnumerable<Version1.Data.PersistableStateLinePointContribution> statePointContributions,
+        private static IEnumerable<PersistableStateLinePointContribution> CreateStateLinePointContributions(IEnumerable<Version1.Data.PersistableStateLinePointContribution> stateLinePointContributions,
                                                                                                             IEnumerable<StageMigrationMapping> stageMigrationMappings)
         {
             var statePointsMapping = stageMigrationMappings
                                      .SelectMany(smm => smm.StatePointMapping)
                                      .ToDictionary(kvp => kvp.Key, kvp => kvp.Value);
 
-            return statePointContributions?.Select(spc => new PersistableStateLinePointContribution
+            return stateLinePointContributions?.Select(spc => new PersistableStateLinePointContribution
             {
                 Property = spc.Property,
                 Alpha = spc.Alpha,

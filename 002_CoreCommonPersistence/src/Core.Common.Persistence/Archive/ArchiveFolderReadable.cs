@@ -30,7 +30,7 @@ namespace DGeoSuite.Components.Persistence.Archive
         public void ReadFrom(ArchiveSource source)
         {
             IEnumerable<ZipArchiveEntry> entries = source.GetEntries(Source);
-            SetObject(entries.Select((Func<ZipArchiveEntry, T>) ReadEntry));
+            SetObject(entries.Select(ReadEntry));
         }
 
         private static Type Type => typeof(T);

@@ -29,7 +29,7 @@ namespace DGeoSuite.Components.Persistence.Archive
         {
             const string filename = "checksum";
 
-            using var checksumEntry = new StreamWriter(archive.CreateEntry(filename).Open());
+            using (var checksumEntry = new StreamWriter(archive.CreateEntry(filename).Open()))
             {
                 checksumEntry.Write(checksum);
                 checksumEntry.Close();

@@ -77,10 +77,10 @@ namespace Components.Persistence.Stability.Version2
                                                                                          double frictionAngle,
                                                                                          double dilatancy)
         {
-            bool dilatancyIsZero = Math.Abs(frictionAngle - dilatancy) < tolerance;
+            bool dilatancyEqualsFrictionAngle = Math.Abs(frictionAngle - dilatancy) < tolerance;
             bool usingModifiedC2 = shearStrengthModelType == Version1.Data.PersistableShearStrengthModelType.ModifiedC2MethodWithCTest;
 
-            return usingModifiedC2 && !dilatancyIsZero
+            return usingModifiedC2 && !dilatancyEqualsFrictionAngle
                        ? Data.PersistableShearStrengthModelType.C2MethodTestWithCTest
                        : (Data.PersistableShearStrengthModelType) shearStrengthModelType;
         }
